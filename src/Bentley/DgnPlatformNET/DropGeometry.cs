@@ -9,6 +9,39 @@ namespace Bentley.DgnPlatformNET
     /// </summary>
     public sealed class DropGeometry : IDisposable
     {
+        #region ctor
+        /// <summary>
+        /// Creates the native drop options, with every setting cleared.
+        /// </summary>
+        public unsafe DropGeometry()
+        {
+            NativeDropGeometry* memory = (NativeDropGeometry*)Module1.@new(8ul);
+            NativeDropGeometry* native;
+            bool constructed = false;
+            try
+            {
+                if (memory != null)
+                    native = Module1.DropGeometryCreate(memory);
+                else
+                    native = null;
+                constructed = true;
+            }
+            finally
+            {
+                // Frees the 8 bytes only if DropGeometryCreate threw.
+                if (!constructed)
+                    Module1.delete((void*)memory, 8ul);
+            }
+            m_native = native;
+            GC.KeepAlive(this);
+        }
+
+        ~DropGeometry()
+        {
+            this.Dispose(false);
+        }
+        #endregion ctor
+
         /// <summary>
         /// Returns the raw native pointer without a null check, so callers must handle null
         /// themselves.

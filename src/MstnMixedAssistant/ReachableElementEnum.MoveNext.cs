@@ -1,0 +1,44 @@
+using System;
+using System.Collections;
+using Bentley.DgnPlatformNET.Elements;
+using Bentley.DgnPlatformNET;
+
+namespace MstnMixedAssistant
+{
+    public partial class ReachableElementEnum
+    {
+        ~ReachableElementEnum()
+        {
+            this.Dispose(false);
+        }
+
+        /// <summary>
+        /// Gets the element that the last MoveNext took.
+        /// </summary>
+        public Element Current { get { return m_current; } }
+
+        ///<inheritdoc />
+        public virtual unsafe bool MoveNext()
+        {
+            // Iteration has not begun; Reset creates the first iterator.
+            if (null == m_iter)
+                this.Reset();
+            NativeReachableIterator* iterator = m_iter;
+            if (Module1.ReachableIteratorIsEnd(iterator))
+            {
+                GC.KeepAlive(this);
+                return false;
+            }
+            // The element is taken before the iterator advances, so a fresh iterator from Reset
+            // stands before the first element.
+            Bentley.DgnPlatform.EditElementHandle eeh;
+            Module1.ConstructEditElementHandle(&eeh, Module1.ReachableIteratorGetCurrent(iterator));
+            m_current = (Element)ElementOperation.ElementToManaged.Invoke(null, new object[] { System.Reflection.Pointer.Box(&eeh, typeof(Bentley.DgnPlatform.EditElementHandle*)) });
+            Module1.ReachableIteratorIncrement(iterator);
+            GC.KeepAlive(this);
+            return true;
+        }
+
+        Element m_current = null;
+    }
+}
