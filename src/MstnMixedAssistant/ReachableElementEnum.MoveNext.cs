@@ -1,5 +1,4 @@
 using System;
-using System.Collections;
 using Bentley.DgnPlatformNET.Elements;
 using Bentley.DgnPlatformNET;
 
