@@ -92,6 +92,8 @@ namespace MstnMixedAssistant
             {
                 Module1.DeleteReachableIterator(iterator, 1u);
             }
+            m_ReachableElementCollection = null;
+            m_iter = null;
             GC.KeepAlive(this);
         }
 
@@ -149,8 +151,7 @@ namespace MstnMixedAssistant
         }
 
         /// <summary>
-        /// After disposal, the pointers still hold their old values, so disposing a second time
-        /// frees them again.
+        /// Disposal sets the pointers to null, so disposing a second time frees nothing.
         /// </summary>
         public void Dispose()
         {

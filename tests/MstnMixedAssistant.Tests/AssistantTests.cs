@@ -34,6 +34,7 @@ namespace MstnMixedAssistant.Tests
                 enumerator.Reset();
                 Assert.True(enumerator.MoveNext());
                 Assert.Equal(101, enumerator.Current.ElementId);
+                enumerator.Dispose();
             }
         }
 
@@ -50,6 +51,7 @@ namespace MstnMixedAssistant.Tests
             Assert.Equal(DropGeometry.Dimensions.DIMENSION_Segments, dropGeometry.GetDimensionOptions());
             Assert.Equal(DropGeometry.SharedCells.SHAREDCELL_NormalCellOneLevel, dropGeometry.GetSharedCellOptions());
             Assert.Equal(DropGeometry.Solids.SOLID_Wireframe, dropGeometry.GetSolidsOptions());
+            dropGeometry.Dispose();
             dropGeometry.Dispose();
         }
     }

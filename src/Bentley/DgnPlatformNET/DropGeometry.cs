@@ -53,13 +53,14 @@ namespace Bentley.DgnPlatformNET
 
         /// <summary>
         /// Runs on explicit Dispose; the native object is deleted only when the pointer is
-        /// non-null.
+        /// non-null, and the pointer is then cleared.
         /// </summary>
         private unsafe void DisposeNow()
         {
             NativeDropGeometry* native = m_native;
             if (native != null)
                 Module1.DeleteNativeDropGeometry(native, 1u);
+            m_native = null;
             GC.KeepAlive(this);
         }
 
@@ -248,8 +249,8 @@ namespace Bentley.DgnPlatformNET
         }
 
         /// <summary>
-        /// Nothing sets m_native to null after it is deleted, so calling Dispose twice passes the
-        /// same pointer to the native delete again.
+        /// DisposeNow sets m_native to null after it is deleted, so calling Dispose twice deletes
+        /// nothing the second time.
         /// </summary>
         public void Dispose()
         {
