@@ -142,9 +142,9 @@ namespace MstnMixedAssistant
         /// Lets corrupted-state exceptions raised during native cleanup reach this method.
         /// </summary>
         [HandleProcessCorruptedStateExceptions]
-        protected virtual unsafe void Dispose([System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)] bool A_0)
+        protected virtual unsafe void Dispose([System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)] bool disposing)
         {
-            if (A_0)
+            if (disposing)
                 this.DisposeNow();
             else
                 this.DisposeLater();

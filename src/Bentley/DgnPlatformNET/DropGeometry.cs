@@ -238,11 +238,11 @@ namespace Bentley.DgnPlatformNET
         /// than bypassing it.
         /// </summary>
         [HandleProcessCorruptedStateExceptions]
-        protected unsafe void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+        protected unsafe void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
         {
             // A true argument means explicit disposal; false is the finalizer path, and both end
             // up releasing the same native object.
-            if (A_0)
+            if (disposing)
                 this.DisposeNow();
             else
                 this.DisposeLater();
