@@ -50,7 +50,7 @@ namespace MstnMixedAssistant
                 // Frees the memory only on failure; on success, ownership passes to
                 // m_ReachableElementCollection.
                 if (!constructed)
-                    Module1.delete((void*)memory, 48ul);
+                    Module1.delete(memory, 48ul);
             }
             m_ReachableElementCollection = collection;
             // Iteration has not begun; Reset must be called to create the first iterator.
@@ -69,7 +69,7 @@ namespace MstnMixedAssistant
                 // The native destructor runs before the memory is released with the 48-byte size
                 // it was allocated with.
                 Module1.DestroyReachableElementCollection(collection);
-                Module1.delete((void*)collection, 48ul);
+                Module1.delete(collection, 48ul);
             }
             NativeReachableIterator* iterator = m_iter;
             if (null != iterator)
@@ -85,7 +85,7 @@ namespace MstnMixedAssistant
             if (null != collection)
             {
                 Module1.DestroyReachableElementCollection(collection);
-                Module1.delete((void*)collection, 48ul);
+                Module1.delete(collection, 48ul);
             }
             NativeReachableIterator* iterator = m_iter;
             if (null != iterator)
@@ -125,7 +125,7 @@ namespace MstnMixedAssistant
             {
                 // Releases the raw 8 bytes only if ReachableElementCollectionBegin threw.
                 if (!constructed)
-                    Module1.delete((void*)memory, 8ul);
+                    Module1.delete(memory, 8ul);
             }
             this.m_iter = begin;
             GC.KeepAlive(this);

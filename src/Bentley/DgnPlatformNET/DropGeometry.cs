@@ -30,7 +30,7 @@ namespace Bentley.DgnPlatformNET
             {
                 // Frees the 8 bytes only if DropGeometryCreate threw.
                 if (!constructed)
-                    Module1.delete((void*)memory, 8ul);
+                    Module1.delete(memory, 8ul);
             }
             m_native = native;
             GC.KeepAlive(this);
