@@ -22,8 +22,7 @@ namespace MstnMixedAssistant
             // Iteration has not begun; Reset creates the first iterator.
             if (null == m_iter)
                 this.Reset();
-            NativeReachableIterator* iterator = m_iter;
-            if (Module1.ReachableIteratorIsEnd(iterator))
+            if (Module1.ReachableIteratorIsEnd(m_iter))
             {
                 GC.KeepAlive(this);
                 return false;
@@ -31,9 +30,9 @@ namespace MstnMixedAssistant
             // The element is taken before the iterator advances, so a fresh iterator from Reset
             // stands before the first element.
             Bentley.DgnPlatform.EditElementHandle eeh;
-            Module1.ConstructEditElementHandle(&eeh, Module1.ReachableIteratorGetCurrent(iterator));
+            Module1.ConstructEditElementHandle(&eeh, Module1.ReachableIteratorGetCurrent(m_iter));
             m_current = (Element)ElementOperation.ElementToManaged.Invoke(null, new object[] { System.Reflection.Pointer.Box(&eeh, typeof(Bentley.DgnPlatform.EditElementHandle*)) });
-            Module1.ReachableIteratorIncrement(iterator);
+            Module1.ReachableIteratorIncrement(m_iter);
             GC.KeepAlive(this);
             return true;
         }

@@ -34,10 +34,9 @@ namespace MstnMixedAssistant
                 // A null allocation leaves the collection null rather than throwing.
                 if (memory != null)
                 {
-                    IntPtr nativeModelRef = dgnModelRef.GetNative();
                     // If this call throws, constructed stays false and the finally block frees the
                     // raw memory.
-                    collection = Module1.ConstructReachableElementCollection((Bentley.DgnPlatform.DgnModelRef*)nativeModelRef.ToPointer(), memory, 0L);
+                    collection = Module1.ConstructReachableElementCollection((Bentley.DgnPlatform.DgnModelRef*)dgnModelRef.GetNative().ToPointer(), memory, 0L);
                 }
                 else
                 {
@@ -63,34 +62,30 @@ namespace MstnMixedAssistant
         /// </summary>
         unsafe void DisposeLater()
         {
-            Bentley.DgnPlatform.ReachableElementCollection* collection = m_ReachableElementCollection;
-            if (null != collection)
+            if (null != m_ReachableElementCollection)
             {
                 // The native destructor runs before the memory is released with the 48-byte size
                 // it was allocated with.
-                Module1.DestroyReachableElementCollection(collection);
-                Module1.delete(collection, 48ul);
+                Module1.DestroyReachableElementCollection(m_ReachableElementCollection);
+                Module1.delete(m_ReachableElementCollection, 48ul);
             }
-            NativeReachableIterator* iterator = m_iter;
-            if (null != iterator)
+            if (null != m_iter)
             {
-                Module1.DeleteReachableIterator(iterator, 1u);
+                Module1.DeleteReachableIterator(m_iter, 1u);
             }
             GC.KeepAlive(this);
         }
 
         unsafe void DisposeNow()
         {
-            Bentley.DgnPlatform.ReachableElementCollection* collection = m_ReachableElementCollection;
-            if (null != collection)
+            if (null != m_ReachableElementCollection)
             {
-                Module1.DestroyReachableElementCollection(collection);
-                Module1.delete(collection, 48ul);
+                Module1.DestroyReachableElementCollection(m_ReachableElementCollection);
+                Module1.delete(m_ReachableElementCollection, 48ul);
             }
-            NativeReachableIterator* iterator = m_iter;
-            if (null != iterator)
+            if (null != m_iter)
             {
-                Module1.DeleteReachableIterator(iterator, 1u);
+                Module1.DeleteReachableIterator(m_iter, 1u);
             }
             m_ReachableElementCollection = null;
             m_iter = null;
@@ -102,10 +97,9 @@ namespace MstnMixedAssistant
         {
             // Any previous iterator is deleted before a fresh one is created, so calling Reset
             // repeatedly does not leak.
-            NativeReachableIterator* iterator = this.m_iter;
-            if (null != iterator)
+            if (null != this.m_iter)
             {
-                Module1.DeleteReachableIterator(iterator, 1u);
+                Module1.DeleteReachableIterator(this.m_iter, 1u);
             }
             // Allocates 8 bytes for the native iterator.
             NativeReachableIterator* memory = (NativeReachableIterator*)Module1.@new(8ul);

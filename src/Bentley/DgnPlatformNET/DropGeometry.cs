@@ -57,9 +57,8 @@ namespace Bentley.DgnPlatformNET
         /// </summary>
         private unsafe void DisposeNow()
         {
-            NativeDropGeometry* native = m_native;
-            if (native != null)
-                Module1.DeleteNativeDropGeometry(native, 1u);
+            if (m_native != null)
+                Module1.DeleteNativeDropGeometry(m_native, 1u);
             m_native = null;
             GC.KeepAlive(this);
         }
@@ -69,9 +68,8 @@ namespace Bentley.DgnPlatformNET
         /// </summary>
         private unsafe void DisposeLater()
         {
-            NativeDropGeometry* native = m_native;
-            if (native != null)
-                Module1.DeleteNativeDropGeometry(native, 1u);
+            if (m_native != null)
+                Module1.DeleteNativeDropGeometry(m_native, 1u);
             GC.KeepAlive(this);
         }
         /// <summary>
